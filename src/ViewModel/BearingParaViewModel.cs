@@ -1,8 +1,8 @@
 using AssemblyTolSimu.ApplicationService.FYCSU.ManageCLR.Model;
 using AssemblyTolSimu.DataService;
 using AssemblyTolSimu.Model.FYCSU.ManageCLR;
-using Microsoft.Toolkit.Mvvm.ComponentModel;
-using Microsoft.Toolkit.Mvvm.Input;
+using CommunityToolkit.Mvvm.ComponentModel;
+using CommunityToolkit.Mvvm.Input;
 using Microsoft.Win32;
 using System;
 using System.Windows;
