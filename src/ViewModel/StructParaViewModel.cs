@@ -44,7 +44,7 @@ namespace AssemblyTolSimu.UCTL.ViewModel
         /// The command parameter picks which bearing chock file name to set, "A", "B" or "C"; any
         /// other value, including null, matches no case and the chosen file is ignored.
         /// </summary>
-        private void ReadBearingchockMeasureData(String ss)
+        private void ReadBearingchockMeasureData(String strBearingchock)
         {
             
             OpenFileDialog openFileDialog = new OpenFileDialog();
@@ -55,7 +55,7 @@ namespace AssemblyTolSimu.UCTL.ViewModel
             {
                 try
                 {
-                    switch (ss)
+                    switch (strBearingchock)
                     {
                         case "A":
                             // Only the path is stored here; the file is not opened or read, so a
