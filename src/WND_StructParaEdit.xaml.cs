@@ -21,7 +21,7 @@ namespace AssemblyTolSimu.UCTL
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void btnCal_Click(object sender, RoutedEventArgs e)
+        private void btnConfirm_Click(object sender, RoutedEventArgs e)
         {
             // Only closes the window; nothing is validated or saved here.
             this.Close();
