@@ -35,7 +35,7 @@ namespace AssemblyTolSimu.UCTL
         private void Instance_actionCalFinished()
         {
             //允许编码  
-            System.Text.Encoding.RegisterProvider(System.Text.CodePagesEncodingProvider.Instance);
+            Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
             //清空内容
             this.TextContainer.Document.Blocks.Clear();
             //展示内容
@@ -52,8 +52,7 @@ namespace AssemblyTolSimu.UCTL
                     Paragraph paragraph = new Paragraph();
                     // The whole file is read at once and decoded as gb2312, so files written in
                     // another encoding will show garbled text.
-                    var content = sr.ReadToEnd();
-                    paragraph.Inlines.Add(content);
+                    paragraph.Inlines.Add(sr.ReadToEnd());
                     this.TextContainer.Document.Blocks.Add(paragraph);
                 }
             }
@@ -66,8 +65,7 @@ namespace AssemblyTolSimu.UCTL
                 using (StreamReader sr = new StreamReader(filePath, Encoding.GetEncoding("gb2312")))
                 {
                     Paragraph paragraph = new Paragraph();
-                    var content = sr.ReadToEnd();
-                    paragraph.Inlines.Add(content);
+                    paragraph.Inlines.Add(sr.ReadToEnd());
                     this.TextContainer.Document.Blocks.Add(paragraph);
                 }
             }
@@ -80,8 +78,7 @@ namespace AssemblyTolSimu.UCTL
                 using (StreamReader sr = new StreamReader(filePath, Encoding.GetEncoding("gb2312")))
                 {
                     Paragraph paragraph = new Paragraph();
-                    var content = sr.ReadToEnd();
-                    paragraph.Inlines.Add(content);
+                    paragraph.Inlines.Add(sr.ReadToEnd());
                     this.TextContainer.Document.Blocks.Add(paragraph);
                 }
             }
@@ -94,8 +91,7 @@ namespace AssemblyTolSimu.UCTL
                 using (StreamReader sr = new StreamReader(filePath, Encoding.GetEncoding("gb2312")))
                 {
                     Paragraph paragraph = new Paragraph();
-                    var content = sr.ReadToEnd();
-                    paragraph.Inlines.Add(content);
+                    paragraph.Inlines.Add(sr.ReadToEnd());
                     this.TextContainer.Document.Blocks.Add(paragraph);
                 }
             }
@@ -108,8 +104,7 @@ namespace AssemblyTolSimu.UCTL
                 using (StreamReader sr = new StreamReader(filePath, Encoding.GetEncoding("gb2312")))
                 {
                     Paragraph paragraph = new Paragraph();
-                    var content = sr.ReadToEnd();
-                    paragraph.Inlines.Add(content);
+                    paragraph.Inlines.Add(sr.ReadToEnd());
                     this.TextContainer.Document.Blocks.Add(paragraph);
                 }
             }
@@ -122,8 +117,7 @@ namespace AssemblyTolSimu.UCTL
                 using (StreamReader sr = new StreamReader(filePath, Encoding.GetEncoding("gb2312")))
                 {
                     Paragraph paragraph = new Paragraph();
-                    var content = sr.ReadToEnd();
-                    paragraph.Inlines.Add(content);
+                    paragraph.Inlines.Add(sr.ReadToEnd());
                     this.TextContainer.Document.Blocks.Add(paragraph);
                 }
             }
@@ -136,8 +130,7 @@ namespace AssemblyTolSimu.UCTL
                 using (StreamReader sr = new StreamReader(filePath, Encoding.GetEncoding("gb2312")))
                 {
                     Paragraph paragraph = new Paragraph();
-                    var content = sr.ReadToEnd();
-                    paragraph.Inlines.Add(content);
+                    paragraph.Inlines.Add(sr.ReadToEnd());
                     this.TextContainer.Document.Blocks.Add(paragraph);
                 }
             }
