@@ -72,13 +72,13 @@ namespace AssemblyTolSimu.UCTL
             try {
                 // A is the cosine of the tilt angle atan(deviation / diameter); with the defaults
                 // 0.01 and 100 the ratio is 0.0001, so A is just under 1.
-                double A = (Math.Cos(Math.Atan(dDeviation / dDia)));
+                double A = Math.Cos(Math.Atan(dDeviation / dDia));
                 // B is chosen so that sin²B = A/(A+1); with A near 1, B is close to 45 degrees.
                 double B = Math.Asin(Math.Sqrt(A / (A + 1)));
                 // The result is in radians and is usually tiny, so it is shown in exponent form; a
                 // zero diameter gives a ratio of infinity and A close to zero rather than an
                 // exception.
-                double angle = (Math.Atan(Math.Tan(B) * A) - B);
+                double angle = Math.Atan(Math.Tan(B) * A) - B;
 
                 txtResult.Text = string.Format("{0:E}",angle);
             }
