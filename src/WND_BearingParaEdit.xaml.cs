@@ -12,8 +12,8 @@ namespace AssemblyTolSimu.UCTL
         public WND_BearingParaEdit()
         {
             InitializeComponent();
-            // A new view model on every open, so the fields start from whatever that model loads,
-            // not from the caller's current values.
+            // A new view model on every open; it reads the shared AchieveService.Instance, so the
+            // fields start from the current values.
             this.DataContext = new ViewModel.BearingParaViewModel();
         }
         /// <summary>
